@@ -123,7 +123,8 @@ namespace china_touch_type
 
         private string GetPathToDatabase()
         {
-            return Environment.ExpandEnvironmentVariables("%AppData%\\ChTT Keyboard\\ChiTTDb.db");
+            // SQLite opens this path in native code, where Mono's MONO_IOMAP maps no backslashes.
+            return Environment.ExpandEnvironmentVariables("%AppData%\\ChTT Keyboard\\ChiTTDb.db").Replace('\\', Path.DirectorySeparatorChar);
         }
 
         private bool IsDatabaseFileValid(string path)

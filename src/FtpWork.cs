@@ -37,8 +37,7 @@ namespace china_touch_type
 
                 if (downloadedfile.Length > currentfile.Length)
                 {
-                    File.Move(localFile, localFileOld, true);
-                    File.Move(localFileNew, localFile, true);
+                    File.Replace(localFileNew, localFile, localFileOld);
 
                     MessageBox.Show("Database updated", "Update sucess!", MessageBoxButtons.OK, MessageBoxIcon.Information );
                 }

@@ -1,0 +1,7 @@
+namespace china_touch_type
+{
+    public enum VirtualKeyStates : int
+    {
+        VK_NUMLOCK = 0x90
+    }
+}
