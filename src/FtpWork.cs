@@ -8,7 +8,7 @@ namespace china_touch_type
 {
     public class FtpWork
     {
-        static string ftpURL = "ftp://203.0.113.10/GlyphNew.csv";
+        static string ftpURL = Environment.GetEnvironmentVariable("CHINA_TYPE_FTP_URL") ?? "ftp://203.0.113.10/GlyphNew.csv";
         static string ftpLogin = "FTP_LOGIN";
         static string ftpPassword = "FTP_PASSWORD";
 
