@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace china_touch_type
@@ -15,6 +16,9 @@ namespace china_touch_type
             InitializeComponent();
             this.formFullKeyboard = formFullKeyboard;
             this.Owner = formFullKeyboard;
+            // Below the keyboard, so the candidates stay free for the next right click.
+            this.StartPosition = FormStartPosition.Manual;
+            this.Location = new Point(formFullKeyboard.Left, formFullKeyboard.Bottom);
             WriteLabels(symbol, graph, mark);
             formFullKeyboard.isFormCreated = true;
         }

@@ -178,6 +178,10 @@ namespace ChTT.Tests
                 Assert.Equal("", Candidates(keyboard));
 
                 Type(keyboard, "口");
+                Press(keyboard.tableLayoutPanelKeys, MouseButtons.Right);
+                Assert.Equal("", keyboard.symbolBuffer);
+
+                Type(keyboard, "口");
                 Wheel(keyboard, 120);
                 Assert.Equal("", Label(keyboard));
                 Assert.Equal("", keyboard.symbolBuffer);
