@@ -92,8 +92,8 @@ namespace ChTT.Tests
                 Assert.Equal(layout.Cast<string>(), keys.Select(b => b.Text));
                 Assert.Equal(10, keyboard.tableLayoutPanelNums.Controls.Count);
 
-                string[] rows = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GlyphNew.csv")).Skip(1).ToArray();
-                Assert.Equal(rows.Select(r => r.Split(',')[1]), Field<Database>(keyboard, "database").glyph.Select(g => g.symbol));
+                Database database = Field<Database>(keyboard, "database");
+                Assert.Equal(database.ReadCSVFile(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GlyphNew.csv"))), database.glyph);
             });
         }
         [Fact]
