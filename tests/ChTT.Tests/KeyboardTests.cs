@@ -295,21 +295,24 @@ namespace ChTT.Tests
             WithNewKeyboard(keyboard =>
             {
                 Button key = Key(keyboard, "木");
-                SetWindowState(keyboard, FormWindowState.Maximized);
-                Assert.Equal(26f, key.Font.Size);
-                SetWindowState(keyboard, FormWindowState.Normal);
-                Assert.Equal(18f, key.Font.Size);
+                SetWindowState(keyboard, FormWindowState.Maximized, key, 26f);
+                SetWindowState(keyboard, FormWindowState.Normal, key, 18f);
             });
         }
 
-        static void SetWindowState(Form form, FormWindowState state)
+        /// <summary>
+        /// Under Mono the Resize that rescales the keys can come well after WindowState reads the
+        /// new state, so events are pumped until the font has the wanted size, for 20 s at most.
+        /// </summary>
+        static void SetWindowState(Form form, FormWindowState state, Control key, float size)
         {
             form.WindowState = state;
-            for (int i = 0; i < 100 && form.WindowState != state; i++)
+            for (int i = 0; i < 400 && key.Font.Size != size; i++)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(50);
             }
+            Assert.Equal(size, key.Font.Size);
         }
     }
 }
