@@ -10,6 +10,8 @@ namespace china_touch_type
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // A failed update check must not keep the keyboard from opening: UpdateWork throws
+            // where the user environment variables can't be read (Mono returns null for them).
             try
             {
                 new FtpWork().UpdateWork();
