@@ -875,7 +875,11 @@ namespace china_touch_type
         private void ClearFlowPanel()
         {
 
+            Control[] candidates = new Control[this.flowLayoutPanelSymbols.Controls.Count];
+            this.flowLayoutPanelSymbols.Controls.CopyTo(candidates, 0);
             this.flowLayoutPanelSymbols.Controls.Clear();
+            // Each candidate button is released with the font that AddButtonSymbol made for it.
+            foreach (Control candidate in candidates) using (candidate.Font) candidate.Dispose();
 
         }
         /// <summary>

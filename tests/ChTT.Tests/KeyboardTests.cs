@@ -103,7 +103,9 @@ namespace ChTT.Tests
             {
                 Type(keyboard, "口");
                 Assert.Equal("口呆吕叶品哭器", Candidates(keyboard));
+                Control replaced = Field<FlowLayoutPanel>(keyboard, "flowLayoutPanelSymbols").Controls[0];
                 Type(keyboard, "口");
+                Assert.True(replaced.IsDisposed);
                 Assert.Equal("吕品", Candidates(keyboard));
                 Assert.Equal("吕品", keyboard.symbolBuffer);
 
