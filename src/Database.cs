@@ -280,10 +280,12 @@ namespace china_touch_type
             //clear the database
             try
             {
+                using (SqliteTransaction transaction = connection.BeginTransaction()) //using - для освобождения ресурсов
+                {
                 using (SqliteCommand cmdClearDatabase = connection.CreateCommand())
                 {
-                    // Dropping and recreating the table happens before the transaction starts.
-                    // Only the inserts below commit or roll back together.
+                    // Dropping and recreating the table happen inside the transaction, so they
+                    // commit or roll back together with the inserts below.
                     cmdClearDatabase.CommandText = "DROP TABLE IF EXISTS Glyph;";
                     cmdClearDatabase.ExecuteNonQuery();
 
@@ -305,7 +307,6 @@ namespace china_touch_type
                     cmdClearDatabase.Dispose();
                 }
 
-                using (SqliteTransaction transaction = connection.BeginTransaction()) //using - для освобождения ресурсов
                 using (SqliteCommand cmdWriteToDataBase = connection.CreateCommand())
                 {
                     cmdWriteToDataBase.CommandText = CreateWriteDefaultCommand();
@@ -328,14 +329,15 @@ namespace china_touch_type
                         cmdWriteToDataBase.Parameters["@Mark"].Value = g.mark;
                         cmdWriteToDataBase.Parameters["@MarkNum"].Value = g.markNum;
                         cmdWriteToDataBase.Parameters["@Mark1"].Value = g.mark1;
-                        cmdWriteToDataBase.Parameters["@Mark2"].Value = g.mark2;
-                        cmdWriteToDataBase.Parameters["@Mark3"].Value = g.mark3;
+                        cmdWriteToDataBase.Parameters["@Mark2"].Value = (object)g.mark2 ?? DBNull.Value;
+                        cmdWriteToDataBase.Parameters["@Mark3"].Value = (object)g.mark3 ?? DBNull.Value;
                         cmdWriteToDataBase.ExecuteNonQuery();
                     }
                     // If any insert throws, control jumps past Commit and disposing the
-                    // transaction rolls back every row written so far.
+                    // transaction rolls back the new table and every row written so far.
                     transaction.Commit();
                     cmdWriteToDataBase.Dispose();
+                }
                 }
             }
             catch
@@ -365,8 +367,8 @@ namespace china_touch_type
                 command.Parameters["@Mark"].Value = glyph.mark;
                 command.Parameters["@MarkNum"].Value = glyph.markNum;
                 command.Parameters["@Mark1"].Value = glyph.mark1;
-                command.Parameters["@Mark2"].Value = glyph.mark2;
-                command.Parameters["@Mark3"].Value = glyph.mark3;
+                command.Parameters["@Mark2"].Value = (object)glyph.mark2 ?? DBNull.Value;
+                command.Parameters["@Mark3"].Value = (object)glyph.mark3 ?? DBNull.Value;
             }
             return command;
         }

@@ -22,6 +22,7 @@ namespace china_touch_type
             {
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(ftpURL);
                 request.Method = WebRequestMethods.Ftp.DownloadFile;
+                request.Credentials = new NetworkCredential(ftpLogin, ftpPassword);
 
                 FtpWebResponse response = (FtpWebResponse)request.GetResponse();
                 Stream responseStream = response.GetResponseStream();
@@ -31,6 +32,9 @@ namespace china_touch_type
                 string localFile = Environment.ExpandEnvironmentVariables("%AppData%\\ChTT Keyboard\\ChiTTDb.db");
 
                 FileStream writer = new FileStream(localFileNew, FileMode.Create);
+                responseStream.CopyTo(writer);
+                writer.Close();
+                response.Close();
 
                 FileInfo downloadedfile = new FileInfo(localFileNew);
                 FileInfo currentfile = new FileInfo(localFile);                
@@ -126,8 +130,9 @@ namespace china_touch_type
             }
             catch
             {
+                // The error reaches UpdateWork, which then leaves the database as it is.
+                throw;
             }
-            return "";
         }
 
         public DateTime GetComputerDateTime()
@@ -137,7 +142,7 @@ namespace china_touch_type
 
         public string SerializeDateTime(DateTime date)
         {
-            return @"" + date.ToShortDateString();
+            return @"" + date.ToString();
         }
 
         public DateTime DeserializeDateTime(string date)
@@ -206,7 +211,7 @@ namespace china_touch_type
                         
                         glyphs = dataBase.CheckDatabaseIntegrity(glyphs);
                         dataBase.WriteToSQLiteDatabase(glyphs);
-                        Environment.SetEnvironmentVariable(envUpdateFileDateStamp, SerializeDateTime(GetFileTimeStampFtp().Date), EnvironmentVariableTarget.User);
+                        Environment.SetEnvironmentVariable(envUpdateFileDateStamp, SerializeDateTime(GetFileTimeStampFtp()), EnvironmentVariableTarget.User);
                        
                     }
                     catch

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
+using System.Windows.Forms;
 using china_touch_type;
 using Xunit;
 
@@ -13,6 +15,26 @@ namespace ChTT.Tests
     /// </summary>
     public class FtpWorkTests
     {
+        /// <summary>
+        /// Runs the action and closes the message box it shows, returning the box's caption, or
+        /// null when it shows none.
+        /// </summary>
+        static string CaptionOfMessageBox(Action action)
+        {
+            string caption = null;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal);
+                    if (box != null) { caption = box.Text; box.Close(); }
+                };
+                timer.Start();
+                action();
+            }
+            return caption;
+        }
+
         [Fact]
         public void UpdateChainDownloadsTheCsvAndRewritesTheDatabase()
         {
@@ -23,6 +45,10 @@ namespace ChTT.Tests
 
             string folder = Path.Combine(KeyboardTests.NewAppData(), "ChTT Keyboard");
             File.WriteAllBytes(Path.Combine(folder, "ChiTTDb.db"), new byte[0]);
+            // The downloaded file is larger than the empty one it replaces.
+            Assert.Equal("Update sucess!", CaptionOfMessageBox(ftpWork.DownloadFileFromFtp));
+            Assert.Equal(csv, File.ReadAllText(Path.Combine(folder, "ChiTTDb.db")));
+            File.WriteAllBytes(Path.Combine(folder, "ChiTTDb.db"), new byte[0]);
             Database database = new Database();
             database.BackUpDatabase();
             database.WriteToSQLiteDatabase(database.CheckDatabaseIntegrity(database.ReadCSVFile(csv)));
@@ -31,10 +57,23 @@ namespace ChTT.Tests
             reread.InitializationDb();
             Assert.Equal(database.ReadCSVFile(csv), reread.glyph);
             Assert.Equal(0, new FileInfo(Path.Combine(folder, "ChiTTDb_old.db")).Length);
+
+            // A repeated symbol fails the write and leaves the glyphs as they were.
+            Assert.Equal("Warning!", CaptionOfMessageBox(() => database.WriteToSQLiteDatabase(new List<Database.Glyph> { reread.glyph[0], reread.glyph[0] })));
+            Database afterFailure = new Database();
+            afterFailure.InitializationDb();
+            Assert.Equal(reread.glyph, afterFailure.glyph);
+
+            // NULL marks, as the database reads them back, are written as NULL.
+            List<Database.Glyph> withNullMarks = new List<Database.Glyph> { new Database.Glyph("木", "木", 1, "木", 1, "木", null, null) };
+            Assert.Null(CaptionOfMessageBox(() => database.WriteToSQLiteDatabase(withNullMarks)));
+            Database afterNullMarks = new Database();
+            afterNullMarks.InitializationDb();
+            Assert.Equal(withNullMarks, afterNullMarks.glyph);
         }
 
         [Fact]
-        public void WithNoServerTheTimeStampIsMinValueAndTheDownloadEmpty()
+        public void WithNoServerTheTimeStampIsMinValueAndTheDownloadThrows()
         {
             FieldInfo url = typeof(FtpWork).GetField("ftpURL", BindingFlags.NonPublic | BindingFlags.Static);
             object served = url.GetValue(null);
@@ -42,7 +81,7 @@ namespace ChTT.Tests
             try
             {
                 Assert.Equal(new DateTime(1, 1, 1), new FtpWork().GetFileTimeStampFtp());
-                Assert.Equal("", new FtpWork().DownloadFromFtp());
+                Assert.Throws<WebException>(() => new FtpWork().DownloadFromFtp());
             }
             finally
             {
