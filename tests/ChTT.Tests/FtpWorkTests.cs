@@ -44,32 +44,34 @@ namespace ChTT.Tests
             Assert.Equal(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GlyphNew.csv")), csv);
 
             string folder = Path.Combine(KeyboardTests.NewAppData(), "ChTT Keyboard");
-            File.WriteAllBytes(Path.Combine(folder, "ChiTTDb.db"), new byte[0]);
+            string databaseFile = Path.Combine(folder, "ChiTTDb.db");
+            File.WriteAllBytes(databaseFile, new byte[0]);
             // The downloaded file is larger than the empty one it replaces.
             Assert.Equal("Update sucess!", CaptionOfMessageBox(ftpWork.DownloadFileFromFtp));
-            Assert.Equal(csv, File.ReadAllText(Path.Combine(folder, "ChiTTDb.db")));
-            File.WriteAllBytes(Path.Combine(folder, "ChiTTDb.db"), new byte[0]);
+            Assert.Equal(csv, File.ReadAllText(databaseFile));
+            File.WriteAllBytes(databaseFile, new byte[0]);
             Database database = new Database();
             database.BackUpDatabase();
             database.WriteToSQLiteDatabase(database.CheckDatabaseIntegrity(database.ReadCSVFile(csv)));
 
-            Database reread = new Database();
-            reread.InitializationDb();
-            Assert.Equal(database.ReadCSVFile(csv), reread.glyph);
+            List<Database.Glyph> ReadBack()
+            {
+                Database reread = new Database();
+                reread.InitializationDb();
+                return reread.glyph;
+            }
+            List<Database.Glyph> written = ReadBack();
+            Assert.Equal(database.ReadCSVFile(csv), written);
             Assert.Equal(0, new FileInfo(Path.Combine(folder, "ChiTTDb_old.db")).Length);
 
             // A repeated symbol fails the write and leaves the glyphs as they were.
-            Assert.Equal("Warning!", CaptionOfMessageBox(() => database.WriteToSQLiteDatabase(new List<Database.Glyph> { reread.glyph[0], reread.glyph[0] })));
-            Database afterFailure = new Database();
-            afterFailure.InitializationDb();
-            Assert.Equal(reread.glyph, afterFailure.glyph);
+            Assert.Equal("Warning!", CaptionOfMessageBox(() => database.WriteToSQLiteDatabase(new List<Database.Glyph> { written[0], written[0] })));
+            Assert.Equal(written, ReadBack());
 
             // NULL marks, as the database reads them back, are written as NULL.
             List<Database.Glyph> withNullMarks = new List<Database.Glyph> { new Database.Glyph("木", "木", 1, "木", 1, "木", null, null) };
             Assert.Null(CaptionOfMessageBox(() => database.WriteToSQLiteDatabase(withNullMarks)));
-            Database afterNullMarks = new Database();
-            afterNullMarks.InitializationDb();
-            Assert.Equal(withNullMarks, afterNullMarks.glyph);
+            Assert.Equal(withNullMarks, ReadBack());
         }
 
         [Fact]
