@@ -32,10 +32,7 @@ namespace china_touch_type
             }
         }
 
-        /// <summary>
-        /// This value equals DateTime.MinValue.
-        /// </summary>
-        public DateTime DateTimeUpdate = new DateTime(1, 1, 1);
+        public DateTime DateTimeUpdate = DateTime.MinValue;
 
         const string dbPassword = "<database-password>";
 

@@ -81,10 +81,10 @@ namespace china_touch_type
             }
             catch
             {
-                return new DateTime(1, 1, 1);
+                return DateTime.MinValue;
             }
 
-            return new DateTime(1, 1, 1);
+            return DateTime.MinValue;
 
         }
         public DateTime parseDateTimeFromFtpResponse(string info)
