@@ -235,7 +235,7 @@ namespace china_touch_type
         /// </summary>
         private List<Glyph> GetUniqueGlyphs(List<Glyph> list1, List<Glyph> list2)
         {
-            List < Glyph > list = new List<Glyph>();
+            List<Glyph> list = new List<Glyph>();
             foreach (Glyph i in list1)
             {
                 if (!list2.Contains(i))
@@ -339,7 +339,7 @@ namespace china_touch_type
             }
             catch
             {
-                MessageBox.Show("Can't write to database", "Warning!", MessageBoxButtons.OK, MessageBoxIcon.Warning); ;
+                MessageBox.Show("Can't write to database", "Warning!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             connection.Close();
         }

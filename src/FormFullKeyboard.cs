@@ -682,7 +682,7 @@ namespace china_touch_type
             try
             {
                 this.tableLayoutPanelKeys.SuspendLayout();
-                string allowedMarks = ReturnAllowedMarks((markNumInLabel == 1) ? true : false);
+                string allowedMarks = ReturnAllowedMarks(markNumInLabel == 1);
 
                 foreach (Button button in keyboardButtonsArray)
                 {
@@ -1049,7 +1049,7 @@ namespace china_touch_type
                 this.Height += newHeight;
                 this.MinimumSize = new Size(this.MinimumSize.Width, this.MinimumSize.Height + newHeight);
                 this.buttonTransferBottom.Location = new Point(this.buttonTransferBottom.Location.X, this.buttonTransferBottom.Location.Y + newHeight);
-                int newSizeTheLayoutFields = (60);
+                int newSizeTheLayoutFields = 60;
 
                 this.tableLayoutPanel1.Size = new System.Drawing.Size(this.tableLayoutPanel1.Size.Width, this.tableLayoutPanel1.Size.Height + newSizeTheLayoutFields);
 
@@ -1067,8 +1067,6 @@ namespace china_touch_type
 
         private void flowLayoutPanelSymbols_ControlAdded(object sender, ControlEventArgs e)
         {
-            string name = e.Control.Name;
-            string text = e.Control.Text;
         }
 
         private void buttonHelp_Click(object sender, EventArgs e)

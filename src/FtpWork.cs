@@ -116,13 +116,9 @@ namespace china_touch_type
                 {
                     using (Stream stream = request.GetResponse().GetResponseStream())
                     {
-                        using (MemoryStream memStream = new MemoryStream())
+                        using (StreamReader sr = new StreamReader(stream))
                         {
-                            
-                            using (StreamReader sr = new StreamReader(stream))
-                            {
-                                output = sr.ReadToEnd();
-                            }
+                            output = sr.ReadToEnd();
                         }
                     }
                 }
@@ -142,7 +138,7 @@ namespace china_touch_type
 
         public string SerializeDateTime(DateTime date)
         {
-            return @"" + date.ToString();
+            return date.ToString();
         }
 
         public DateTime DeserializeDateTime(string date)
