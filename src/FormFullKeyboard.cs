@@ -1006,8 +1006,8 @@ namespace china_touch_type
         }
         private void BuildFormSettings()
         {
-            Form formFullKeyboard = new FormSettings(this);
-            formFullKeyboard.Show();
+            Form formSettings = new FormSettings(this);
+            formSettings.Show();
         }
 
         private void buttonSpecial_Click(object sender, EventArgs e)
