@@ -137,10 +137,8 @@ namespace china_touch_type
         private SqliteConnection CreateConnectionToDatabase(string path)
         {
             SqliteConnectionStringBuilder connectionString = new SqliteConnectionStringBuilder();
-            {
-                connectionString.DataSource = path;
-                connectionString.Password = dbPassword;
-            };
+            connectionString.DataSource = path;
+            connectionString.Password = dbPassword;
             return new SqliteConnection(connectionString.ConnectionString);
         }
 
@@ -266,10 +264,8 @@ namespace china_touch_type
         public void WriteToSQLiteDatabase(List<Glyph> databaseToWrite)
         {
             SqliteConnectionStringBuilder connectionString = new SqliteConnectionStringBuilder();
-            {
-                connectionString.DataSource = GetPathToDatabase();
-                connectionString.Password = dbPassword;
-            };
+            connectionString.DataSource = GetPathToDatabase();
+            connectionString.Password = dbPassword;
 
             SqliteConnection connection = new SqliteConnection(connectionString.ConnectionString);
             connection.Open();
@@ -357,16 +353,14 @@ namespace china_touch_type
         /// </summary>
         public SqliteCommand InsertGlyphIntoCommand(SqliteCommand command, Glyph glyph) 
         {
-            {
-                command.Parameters["@Symbol"].Value = glyph.symbol;
-                command.Parameters["@Graph"].Value = glyph.graph;
-                command.Parameters["@GraphNum"].Value = glyph.graphNum;
-                command.Parameters["@Mark"].Value = glyph.mark;
-                command.Parameters["@MarkNum"].Value = glyph.markNum;
-                command.Parameters["@Mark1"].Value = glyph.mark1;
-                command.Parameters["@Mark2"].Value = (object)glyph.mark2 ?? DBNull.Value;
-                command.Parameters["@Mark3"].Value = (object)glyph.mark3 ?? DBNull.Value;
-            }
+            command.Parameters["@Symbol"].Value = glyph.symbol;
+            command.Parameters["@Graph"].Value = glyph.graph;
+            command.Parameters["@GraphNum"].Value = glyph.graphNum;
+            command.Parameters["@Mark"].Value = glyph.mark;
+            command.Parameters["@MarkNum"].Value = glyph.markNum;
+            command.Parameters["@Mark1"].Value = glyph.mark1;
+            command.Parameters["@Mark2"].Value = (object)glyph.mark2 ?? DBNull.Value;
+            command.Parameters["@Mark3"].Value = (object)glyph.mark3 ?? DBNull.Value;
             return command;
         }
     }
