@@ -316,15 +316,7 @@ namespace china_touch_type
 
                     foreach (Glyph g in databaseToWrite)
                     {
-                        cmdWriteToDataBase.Parameters["@Symbol"].Value = g.symbol;
-                        cmdWriteToDataBase.Parameters["@Graph"].Value = g.graph;
-                        cmdWriteToDataBase.Parameters["@GraphNum"].Value = g.graphNum;
-                        cmdWriteToDataBase.Parameters["@Mark"].Value = g.mark;
-                        cmdWriteToDataBase.Parameters["@MarkNum"].Value = g.markNum;
-                        cmdWriteToDataBase.Parameters["@Mark1"].Value = g.mark1;
-                        cmdWriteToDataBase.Parameters["@Mark2"].Value = (object)g.mark2 ?? DBNull.Value;
-                        cmdWriteToDataBase.Parameters["@Mark3"].Value = (object)g.mark3 ?? DBNull.Value;
-                        cmdWriteToDataBase.ExecuteNonQuery();
+                        InsertGlyphIntoCommand(cmdWriteToDataBase, g).ExecuteNonQuery();
                     }
                     // If any insert throws, control jumps past Commit and disposing the
                     // transaction rolls back the new table and every row written so far.
